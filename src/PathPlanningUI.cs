@@ -434,7 +434,7 @@ namespace PathPlanningPlugin
             }
 
             // Plan path
-            RRTStar search = new RRTStar(step_size: m_stepSize, bias_rate: 0.1, search_radius: 100, max_iterations: m_maxIterations);
+            RRTStar search = new RRTStar(stepSize: m_stepSize, goalBias: 0.1, minDistToGoal: 100, maxIterations: m_maxIterations);
             List<Point2D> rawPath = search.PlanPath(new Point2D(startUTM[0], startUTM[1]), new Point2D(goalUTM[0], goalUTM[1]), environment, cancelationToken);
             // Convert path to waypoints
             List<Locationwp> waypoints = ConvertToWaypoints(rawPath, start, goal);
