@@ -272,8 +272,8 @@ namespace PathPlanningPlugin
                 + "gdGCS" + System.IO.Path.DirectorySeparatorChar, "*.corridor");
             foreach (string cfile in cfiles)
             {
-                // The path is split on '\\' to keep just the file name for the menu text.
-                var file = cfile.Split('\\').Last();
+                // Path.GetFileName keeps just the file name for the menu text on any platform.
+                var file = System.IO.Path.GetFileName(cfile);
                 CorridorMenu.Items.Add(file);
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -32,6 +33,14 @@ namespace PathPlanningPlugin.Tests
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>A user's click on a menu's item, as the menu reports it.</summary>
+        public static void ClickItem(ToolStrip menu, string text)
+        {
+            ToolStripItem item = menu.Items.Cast<ToolStripItem>().Single(i => i.Text == text);
+            typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(menu, new object[] { new ToolStripItemClickedEventArgs(item) });
         }
 
         public static bool PumpUntil(Func<bool> done, int milliseconds)
