@@ -4,8 +4,6 @@ using System.Threading;
 using PathPlanningPlugin.Algorithm;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace PathPlanningPlugin.Tests
 {
     public class PlannerTests
