@@ -144,7 +144,7 @@ namespace Utilities
 
     public static class srtm
     {
-        public class altresponce
+        public class TerrainAltitude
         {
             public double alt;
         }
@@ -154,9 +154,9 @@ namespace Utilities
             Environment.GetFolderPath(Environment.SpecialFolder.Personal), "gdGCS", "srtm")).FullName;
 
         /// <summary>The terrain database is not rebuilt: the ground is flat at 0 m.</summary>
-        public static altresponce getAltitude(double lat, double lng, double zoom = 16)
+        public static TerrainAltitude getAltitude(double lat, double lng, double zoom = 16)
         {
-            return new altresponce { alt = 0 };
+            return new TerrainAltitude { alt = 0 };
         }
     }
 
