@@ -62,14 +62,16 @@ namespace PathPlanningPlugin.Algorithm
 
         /// <summary>
         /// Needs startNode and goalNode, which Plan sets first; calling it earlier dereferences
-        /// null.
+        /// null. The box reaches past start and goal by their distance apart on every side, so
+        /// the way around an obstacle across the line between them can be sampled.
         /// </summary>
         public void UpdateBounds() 
         {
-            x_min = startNode.Position.X < goalNode.Position.X ? startNode.Position.X : goalNode.Position.X;
-            x_max = startNode.Position.X > goalNode.Position.X ? startNode.Position.X : goalNode.Position.X;
-            y_min = startNode.Position.Y < goalNode.Position.Y ? startNode.Position.Y : goalNode.Position.Y;
-            y_max = startNode.Position.Y > goalNode.Position.Y ? startNode.Position.Y : goalNode.Position.Y;
+            double margin = Distance(startNode.Position, goalNode.Position);
+            x_min = (startNode.Position.X < goalNode.Position.X ? startNode.Position.X : goalNode.Position.X) - margin;
+            x_max = (startNode.Position.X > goalNode.Position.X ? startNode.Position.X : goalNode.Position.X) + margin;
+            y_min = (startNode.Position.Y < goalNode.Position.Y ? startNode.Position.Y : goalNode.Position.Y) - margin;
+            y_max = (startNode.Position.Y > goalNode.Position.Y ? startNode.Position.Y : goalNode.Position.Y) + margin;
         }
 
         private List<Point2D> Plan(Point2D start, Point2D goal, System.Threading.CancellationToken cancelationToken)
@@ -77,7 +79,7 @@ namespace PathPlanningPlugin.Algorithm
             startNode = new Node(start);
             goalNode = new Node(goal);
             nodes = new List<Node> { startNode };
-            //Limit search to a box that includes start and goal points only
+            //Limit search to a box around start and goal points
             UpdateBounds();
 
             for (int i = 0; i < maxIterations; i++)
@@ -166,8 +168,7 @@ namespace PathPlanningPlugin.Algorithm
 
         private Point2D GetRandomPoint()
         {
-            // Samples stay inside the start-goal box; if start and goal share X or Y, the box
-            // collapses to a line.
+            // Samples stay inside the box that UpdateBounds set around start and goal.
             double x = random.NextDouble() * (x_max - x_min) + x_min;
             double y = random.NextDouble() * (y_max - y_min) + y_min;
             return new Point2D(x, y);

@@ -8,12 +8,14 @@ namespace PathPlanningPlugin.Tests
 {
     public class PlannerTests
     {
-        [Fact]
-        public void PlanPathGoesAroundACircleBetweenStartAndGoal()
+        [Theory]
+        [InlineData(700, 700)]
+        [InlineData(1000, 0)] // start and goal share Y: the way around leaves their box
+        public void PlanPathGoesAroundACircleBetweenStartAndGoal(double goalX, double goalY)
         {
             var start = new Point2D(0, 0);
-            var goal = new Point2D(700, 700);
-            var circle = new Circle(new Point2D(350, 350), 150);
+            var goal = new Point2D(goalX, goalY);
+            var circle = new Circle(new Point2D(goalX / 2, goalY / 2), 150);
 
             List<Point2D> path = new RRTStar(60, 0.1, 100, 1000)
                 .PlanPath(start, goal, new List<IShape> { circle }, CancellationToken.None);
