@@ -350,8 +350,8 @@ namespace PathPlanningPlugin
 
             // The plan gets 10 s. On timeout the token is cancelled and the late result is never
             // applied. The existing mission is replaced only when a non-empty result arrives in
-            // time.
-            if (await Task.WhenAny(planTask, Task.Delay(timeout)) == planTask)
+            // time; a plan that throws leaves it as it was.
+            if (await Task.WhenAny(planTask, Task.Delay(timeout)) == planTask && planTask.Status == TaskStatus.RanToCompletion)
             {
                 var result = planTask.Result;
                 if (result.Count > 0)

@@ -103,6 +103,26 @@ namespace PathPlanningPlugin.Tests
         }
 
         [Fact]
+        public void AFailingPlanLeavesTheMissionAndGetPathReady()
+        {
+            // A polygon fence without its vertex list makes the plan throw on the worker thread.
+            SetMission(new[] { Start, Goal });
+            MainView.Mission.GetGeoFences().Add(new GeoFence { Waypoint = new Locationwp { id = 5002 }, Bounds = null });
+            var panel = Host.OpenPanel();
+            try
+            {
+                var plan = Host.Find<Button>(panel, "BTN_Plan");
+                Host.Click(plan);
+                Assert.True(Host.PumpUntil(() => plan.Enabled, 5000));
+                Assert.Equal(new[] { Start, Goal }, new[] { MainView.Mission.GetWaypoint(0).Waypoint, MainView.Mission.GetWaypoint(1).Waypoint });
+            }
+            finally
+            {
+                Host.Close(panel);
+            }
+        }
+
+        [Fact]
         public void GetPathLeavesAOneWaypointMissionAsItWas()
         {
             SetMission(new[] { Start }, Circle);
