@@ -456,7 +456,7 @@ namespace PathPlanningPlugin
             this.tableLayoutPanel2.ColumnCount = 2;
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel2.Controls.Add(this.BTN_Corridor, 0, 2);
+            this.tableLayoutPanel2.Controls.Add(this.BTN_Corridor, 1, 2);
             this.tableLayoutPanel2.Controls.Add(this.CB_Vtol, 0, 1);
             this.tableLayoutPanel2.Controls.Add(this.CB_Copter, 0, 2);
             this.tableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Top;
