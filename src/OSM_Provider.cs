@@ -18,11 +18,14 @@ namespace PathPlanningPlugin
     {
         /// <summary>
         /// Every connection opens this relative file name, so the database lives in the process's
-        /// current directory.
+        /// current directory. A connection waits up to 5 s for another's lock, as a read does while
+        /// a rewrite commits its rows.
         /// </summary>
-        private const string DB_CONNECTION_STRING = "Data Source=osm_paderborn_1km.db;Version=3;New=True;Compress=True;";
+        private const string DB_CONNECTION_STRING = "Data Source=osm_paderborn_1km.db;Version=3;New=True;Compress=True;BusyTimeout=5000;";
         private const string DB_TABLE_NAME = "osm_paderborn_1km";
         List<DataEntry> polygons;
+        /// <summary>Guards the one database file, so rewrites run one at a time.</summary>
+        private static readonly object rewriteLock = new object();
         private static OSM_Provider _osmProvider;
 
         private OSM_Provider()
@@ -46,14 +49,13 @@ namespace PathPlanningPlugin
         /// </summary>
         public List<DataEntry> readOSMGeoJson(string full_path)
         {
-            // Replaces the field the background writer reads, so a second call during a running
-            // write swaps the list under it.
-            polygons = new List<DataEntry>();
-            String contents = File.ReadAllText(full_path);
+            // Filled here and handed to the field the background writer reads only when whole.
+            List<DataEntry> polygons = new List<DataEntry>();
             try
             {
-                // A missing "features" key makes the indexer return null and throws a
-                // NullReferenceException, which the FileNotFoundException handler does not catch.
+                String contents = File.ReadAllText(full_path);
+                // A missing "features" key makes the indexer return null; like a missing file, it
+                // gives an empty list.
                 foreach (JToken token in JObject.Parse(contents)["features"].Children().ToList())
                 {
                     try
@@ -95,11 +97,12 @@ namespace PathPlanningPlugin
 
                 // Called before the return, so the database update runs concurrently with whatever
                 // the caller does next.
+                this.polygons = polygons;
                 manage_DB();
 
                 return polygons;
             }
-            catch (FileNotFoundException)
+            catch (Exception ex) when (ex is FileNotFoundException || ex is NullReferenceException)
             {
             }
             return polygons;
@@ -124,21 +127,25 @@ namespace PathPlanningPlugin
 
         /// <summary>
         /// Drops and rebuilds the whole table from the current polygons, so each load fully
-        /// replaces earlier data; the worker argument is not used.
+        /// replaces earlier data; the worker argument is not used. Rewrites run one at a time.
         /// </summary>
         public bool ParseDataSetToDataBase(BackgroundWorker worker)
         {
             bool isDone = false;
-            if (TableExists())
+            lock (rewriteLock)
             {
-                DropTable();
-            }
-            CreateTable();
-            // Reads the shared field on the worker thread, so its contents are whatever the last
-            // readOSMGeoJson call left there.
-            for (int i = 0; i < polygons.Count(); i++)
-            {
-                WriteRecord(polygons[i]);
+                // Takes the list the last readOSMGeoJson call left in the shared field, so the last
+                // rewrite to run writes the last file loaded.
+                List<DataEntry> polygons = this.polygons;
+                if (TableExists())
+                {
+                    DropTable();
+                }
+                CreateTable();
+                for (int i = 0; i < polygons.Count(); i++)
+                {
+                    WriteRecord(polygons[i]);
+                }
             }
             return isDone;
         }
@@ -252,37 +259,37 @@ namespace PathPlanningPlugin
                     cmd.Parameters.AddWithValue("@ltma", ltma);
                     cmd.Parameters.AddWithValue("@lnm", lnm);
                     cmd.Parameters.AddWithValue("@lnmx", lnmx);
-                    SQLiteDataReader SqlReader = cmd.ExecuteReader();
-
-                    while (SqlReader.Read())
+                    using (SQLiteDataReader SqlReader = cmd.ExecuteReader())
                     {
-                        string id = SqlReader["id"].ToString();
-                        // Several vertices of one polygon can fall in the box; the id check builds
-                        // each polygon only once.
-                        if (dataEntry.Exists(x => x.id.Equals(id)) == false)
+                        while (SqlReader.Read())
                         {
-                            DataEntry data = new DataEntry
+                            string id = SqlReader["id"].ToString();
+                            // Several vertices of one polygon can fall in the box; the id check
+                            // builds each polygon only once.
+                            if (dataEntry.Exists(x => x.id.Equals(id)) == false)
                             {
-                                id = SqlReader["id"].ToString(),
-                                Polygon = new List<PointLatLng>()
-                            };
-
-                            // Second reader on the same connection while the outer reader is still
-                            // open.
-                            using (SQLiteCommand cmd2 = new SQLiteCommand(_conn))
-                            {
-                                cmd2.CommandText = "SELECT * FROM 'osm_paderborn_1km' WHERE id=@id;";
-                                cmd2.Parameters.AddWithValue("@id", id);
-                                SQLiteDataReader SqlReader2 = cmd2.ExecuteReader();
-
-                                while (SqlReader2.Read())
+                                DataEntry data = new DataEntry
                                 {
-                                    // Parsing through float keeps only about seven significant
-                                    // digits of each coordinate.
-                                    data.Polygon.Add(new PointLatLng(float.Parse(SqlReader2["Latitude"].ToString()), float.Parse(SqlReader2["Longitude"].ToString())));
+                                    id = SqlReader["id"].ToString(),
+                                    Polygon = new List<PointLatLng>()
+                                };
+
+                                // Second reader on the same connection while the outer reader is
+                                // still open.
+                                using (SQLiteCommand cmd2 = new SQLiteCommand(_conn))
+                                {
+                                    cmd2.CommandText = "SELECT * FROM 'osm_paderborn_1km' WHERE id=@id;";
+                                    cmd2.Parameters.AddWithValue("@id", id);
+                                    using (SQLiteDataReader SqlReader2 = cmd2.ExecuteReader())
+                                    {
+                                        while (SqlReader2.Read())
+                                        {
+                                            data.Polygon.Add(new PointLatLng(double.Parse(SqlReader2["Latitude"].ToString()), double.Parse(SqlReader2["Longitude"].ToString())));
+                                        }
+                                    }
                                 }
+                                dataEntry.Add(data);
                             }
-                            dataEntry.Add(data);
                         }
                     }
 

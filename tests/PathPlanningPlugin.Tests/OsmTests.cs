@@ -36,13 +36,29 @@ namespace PathPlanningPlugin.Tests
             Directory.Delete(folder, true);
         }
 
+        /// <summary>
+        /// A read in the moment the rewrite has dropped the table and not yet made it again fails
+        /// with "no such table"; while waiting for the rewrite, that read counts as not written.
+        /// </summary>
+        static List<DataEntry> ReadDuringRewrite(float latMin, float latMax, float lngMin, float lngMax)
+        {
+            try
+            {
+                return OSM_Provider.Instance.ReadRecords(latMin, latMax, lngMin, lngMax);
+            }
+            catch (System.Data.SQLite.SQLiteException)
+            {
+                return new List<DataEntry>();
+            }
+        }
+
         static List<DataEntry> ReadWhenWritten(float latMin, float latMax, float lngMin, float lngMax)
         {
             // The last building is written last: once it reads back whole, the write is done.
             DateTime deadline = DateTime.Now.AddSeconds(20);
             while (DateTime.Now < deadline)
             {
-                List<DataEntry> last = OSM_Provider.Instance.ReadRecords(51.7203f, 51.7205f, 8.7604f, 8.7606f);
+                List<DataEntry> last = ReadDuringRewrite(51.7203f, 51.7205f, 8.7604f, 8.7606f);
                 if (last.Count == 1 && last[0].Polygon.Count == 5)
                     return OSM_Provider.Instance.ReadRecords(latMin, latMax, lngMin, lngMax);
                 System.Threading.Thread.Sleep(50);
@@ -78,6 +94,37 @@ namespace PathPlanningPlugin.Tests
             File.WriteAllText("buildings.geojson", GeoJson);
             OSM_Provider.Instance.readOSMGeoJson("buildings.geojson");
             Assert.Empty(ReadWhenWritten(51.7150f, 51.7160f, 8.7540f, 8.7560f));
+        }
+
+        [Fact]
+        public void ASecondLoadDuringTheRewriteLeavesOnlyItsBuildings()
+        {
+            // Enough buildings that the first rewrite is still running when the second load starts.
+            string Squares(int first) => @"{ ""type"": ""FeatureCollection"", ""features"": [" + string.Join(",", Enumerable.Range(first, 150).Select(n =>
+                $@"{{ ""type"": ""Feature"", ""id"": ""way/{n}"", ""geometry"": {{ ""type"": ""Polygon"", ""coordinates"": [[[8.{n:D4}, 51.7], [8.{n:D4}5, 51.7], [8.{n:D4}5, 51.70005], [8.{n:D4}, 51.7]]] }} }}")) + "] }";
+            File.WriteAllText("first.geojson", Squares(1000));
+            File.WriteAllText("second.geojson", Squares(2000));
+
+            // Each of the second file's buildings once, with its 4 vertices, and nothing else.
+            var expected = Enumerable.Range(2000, 150).Select(n => $"way/{n} 4");
+            Func<bool> holdsTheSecondWhole = () => ReadDuringRewrite(51.0f, 52.0f, 8.0f, 9.0f)
+                .OrderBy(d => d.id).Select(d => d.id + " " + d.Polygon.Count).SequenceEqual(expected);
+            // How two rewrites at once go wrong varies from round to round, so a few rounds run.
+            for (int round = 0; round < 3; round++)
+            {
+                OSM_Provider.Instance.readOSMGeoJson("first.geojson");
+                Assert.True(Until(() => ReadDuringRewrite(51.0f, 52.0f, 8.0f, 8.15f).Count > 0));
+                OSM_Provider.Instance.readOSMGeoJson("second.geojson");
+                Assert.True(Until(holdsTheSecondWhole));
+            }
+        }
+
+        static bool Until(Func<bool> done)
+        {
+            DateTime deadline = DateTime.Now.AddSeconds(20);
+            while (!done() && DateTime.Now < deadline)
+                System.Threading.Thread.Sleep(10);
+            return done();
         }
 
         class Near : IEqualityComparer<double>
