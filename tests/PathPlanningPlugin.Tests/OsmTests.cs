@@ -55,15 +55,14 @@ namespace PathPlanningPlugin.Tests
         static List<DataEntry> ReadWhenWritten(float latMin, float latMax, float lngMin, float lngMax)
         {
             // The last building is written last: once it reads back whole, the write is done.
-            DateTime deadline = DateTime.Now.AddSeconds(20);
-            while (DateTime.Now < deadline)
+            bool LastIsWhole()
             {
                 List<DataEntry> last = ReadDuringRewrite(51.7203f, 51.7205f, 8.7604f, 8.7606f);
-                if (last.Count == 1 && last[0].Polygon.Count == 5)
-                    return OSM_Provider.Instance.ReadRecords(latMin, latMax, lngMin, lngMax);
-                System.Threading.Thread.Sleep(50);
+                return last.Count == 1 && last[0].Polygon.Count == 5;
             }
-            throw new TimeoutException("the buildings were not written");
+            if (!Until(LastIsWhole))
+                throw new TimeoutException("the buildings were not written");
+            return OSM_Provider.Instance.ReadRecords(latMin, latMax, lngMin, lngMax);
         }
 
         [Fact]
