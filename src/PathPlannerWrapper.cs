@@ -33,7 +33,7 @@ namespace PathPlanningPlugin
         [DllImport("PathPlanner.dll", CallingConvention = CallingConvention.StdCall)]
         static extern IntPtr p_addCorridor(IntPtr instance, double x, double y, double z, int id);
         [DllImport("PathPlanner.dll", CallingConvention = CallingConvention.StdCall)]
-        static extern IntPtr p_setPathType(IntPtr instance, bool type, double clearence, double max_agl, int m_it, int step_size);
+        static extern IntPtr p_setPathType(IntPtr instance, bool type, double clearance, double max_agl, int max_iterations, int step_size);
         [DllImport("PathPlanner.dll", CallingConvention = CallingConvention.StdCall)]
         static extern IntPtr p_getPoints(IntPtr instance, out int length, out IntPtr array1, out IntPtr array2, out IntPtr array3);
 
@@ -95,9 +95,9 @@ namespace PathPlanningPlugin
         {
             p_addCorridor(mInstance, x, y, z, id);
         }
-        public void setPathType(bool type, double clearence, double max_agl, int m_it, int step_size)
+        public void setPathType(bool type, double clearance, double max_agl, int max_iterations, int step_size)
         {
-            p_setPathType(mInstance, type, clearence, max_agl, m_it, step_size);
+            p_setPathType(mInstance, type, clearance, max_agl, max_iterations, step_size);
         }
         public void Cleanup()
         {

@@ -375,7 +375,7 @@ namespace PathPlanningPlugin
         /// an empty list when there are fewer than two waypoints. The output order is: planned
         /// path, then waypoint conversion, then padding, then thinning.
         /// </summary>
-        private List<Locationwp> PlanMission(CancellationToken cancelationToken)
+        private List<Locationwp> PlanMission(CancellationToken cancellationToken)
         {
             if (gdGCS.MainView.Mission.WaypointCount < 2)
                 return new List<Locationwp>();
@@ -435,7 +435,7 @@ namespace PathPlanningPlugin
 
             // Plan path
             RRTStar search = new RRTStar(stepSize: m_stepSize, goalBias: 0.1, minDistToGoal: 100, maxIterations: m_maxIterations);
-            List<Point2D> rawPath = search.PlanPath(new Point2D(startUTM[0], startUTM[1]), new Point2D(goalUTM[0], goalUTM[1]), environment, cancelationToken);
+            List<Point2D> rawPath = search.PlanPath(new Point2D(startUTM[0], startUTM[1]), new Point2D(goalUTM[0], goalUTM[1]), environment, cancellationToken);
             // Convert path to waypoints
             List<Locationwp> waypoints = ConvertToWaypoints(rawPath, start, goal);
             // Push waypoints away from circular exclusion geofences
@@ -534,7 +534,7 @@ namespace PathPlanningPlugin
                 Locationwp newLoc = waypoint;
                 // The position is taken once per waypoint. Each fence measures from the unmoved
                 // point, so when several fences apply, the last one overwrites lat/lng.
-                var mission_psition = waypoint.toLatLonAlt();
+                var mission_position = waypoint.toLatLonAlt();
                 foreach (var fence in gdGCS.MainView.Mission.GetGeoFences())
                 {
                     switch (fence.Waypoint.id)
@@ -550,12 +550,12 @@ namespace PathPlanningPlugin
                             // inside the circle. With radius 100, distance 120 and padding 30:
                             // diff = 20, so the point moves 10 m outward to sit 30 m from the
                             // edge.
-                            var diff = fence_center.GetDistance(mission_psition) - fence_radius;
+                            var diff = fence_center.GetDistance(mission_position) - fence_radius;
                             if (diff < obstaclePadding)
                             {
                                 var additionalDist = obstaclePadding - diff;
-                                var bearing = fence_center.GetBearing(mission_psition);
-                                PointLatLngAlt newPoint = mission_psition.newpos(bearing, additionalDist);
+                                var bearing = fence_center.GetBearing(mission_position);
+                                PointLatLngAlt newPoint = mission_position.newpos(bearing, additionalDist);
                                 newLoc.lat = newPoint.Lat;
                                 newLoc.lng = newPoint.Lng;
                             }

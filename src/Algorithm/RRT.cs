@@ -54,10 +54,10 @@ namespace PathPlanningPlugin.Algorithm
             random = new Random();
         }
 
-        public List<Point2D> PlanPath(Point2D start, Point2D goal, List<IShape> obstacles, System.Threading.CancellationToken cancelationToken)
+        public List<Point2D> PlanPath(Point2D start, Point2D goal, List<IShape> obstacles, System.Threading.CancellationToken cancellationToken)
         {
             this.obstacles = obstacles;
-            return Plan(start, goal, cancelationToken);
+            return Plan(start, goal, cancellationToken);
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace PathPlanningPlugin.Algorithm
             y_max = (startNode.Position.Y > goalNode.Position.Y ? startNode.Position.Y : goalNode.Position.Y) + margin;
         }
 
-        private List<Point2D> Plan(Point2D start, Point2D goal, System.Threading.CancellationToken cancelationToken)
+        private List<Point2D> Plan(Point2D start, Point2D goal, System.Threading.CancellationToken cancellationToken)
         {
             startNode = new Node(start);
             goalNode = new Node(goal);
@@ -86,7 +86,7 @@ namespace PathPlanningPlugin.Algorithm
             {
                 // Cancelling ends the loop and yields the straight-line fallback, not a partial
                 // tree.
-                if (cancelationToken.IsCancellationRequested)
+                if (cancellationToken.IsCancellationRequested)
                     break;
 
                 Point2D randomPoint;
@@ -118,7 +118,7 @@ namespace PathPlanningPlugin.Algorithm
 
                     foreach (Node node in nearNodes)
                     {
-                        if (cancelationToken.IsCancellationRequested)
+                        if (cancellationToken.IsCancellationRequested)
                             break;
 
                         double costThroughNode = node.Cost + Distance(node.Position, newNode.Position);
@@ -138,7 +138,7 @@ namespace PathPlanningPlugin.Algorithm
                     // stored costs.
                     foreach (Node node in nearNodes)
                     {
-                        if (cancelationToken.IsCancellationRequested)
+                        if (cancellationToken.IsCancellationRequested)
                             break;
 
                         double costThroughNewNode = newNode.Cost + Distance(newNode.Position, node.Position);

@@ -57,7 +57,7 @@ void *p_addCorridor(planner *p, double x, double y, double z, int id)
     return p;
 }
 
-void *p_setPathType(planner *p, int type, double clearence, double max_agl, int m_it, int step_size)
+void *p_setPathType(planner *p, int type, double clearance, double max_agl, int max_iterations, int step_size)
 {
     return p;
 }
