@@ -168,29 +168,29 @@ namespace PathPlanningPlugin
             CB_TComplex.Checked = false;
             CB_TExtreme.Checked = false;
 
-            int tempValue = m_stepSize;
+            int presetStepSize = m_stepSize;
             switch (m_terrainType)
             {
                 case TERRAIN_TYPE.FLAT:
                     CB_TFlat.Checked = true;
-                    tempValue = 100;
+                    presetStepSize = 100;
                     break;
                 case TERRAIN_TYPE.NORMAL:
                     CB_TNormal.Checked = true;
-                    tempValue = 60;
+                    presetStepSize = 60;
                     break;
                 case TERRAIN_TYPE.COMPLEX:
                     CB_TComplex.Checked = true;
-                    tempValue = 50;
+                    presetStepSize = 50;
                     break;
                 case TERRAIN_TYPE.EXTREME:
                     CB_TExtreme.Checked = true;
-                    tempValue = 40;
+                    presetStepSize = 40;
                     break;
             }
             // This goes through TB_StepSize's TextChanged handler to update m_stepSize. A terrain
             // choice overwrites any step size typed earlier.
-            TB_StepSize.Text = tempValue.ToString();
+            TB_StepSize.Text = presetStepSize.ToString();
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace PathPlanningPlugin
 
         private void CorridorMenu_ItemClicked(object sender, System.Windows.Forms.ToolStripItemClickedEventArgs e)
         {
-            System.Windows.Forms.ToolStripItem item = (System.Windows.Forms.ToolStripItem)e.ClickedItem;
+            System.Windows.Forms.ToolStripItem item = e.ClickedItem;
 
             // The "[None]" entry clears loaded corridors. Any other entry is a file name resolved
             // inside the gdGCS folder under Personal.
@@ -418,8 +418,7 @@ namespace PathPlanningPlugin
                     case ((ushort)gdGCS.MissionStorage.GeoFence.MISSION_CMD.FENCE_CIRCLE_INCLUSION):
                     // Exclusion Circle
                     case ((ushort)gdGCS.MissionStorage.GeoFence.MISSION_CMD.FENCE_CIRCLE_EXCLUSION):
-                        Locationwp loc = fence.Waypoint;
-                        double[] center = loc.toLatLonAlt().ToUTM();
+                        double[] center = fence.Waypoint.toLatLonAlt().ToUTM();
                         // p1 of a circle fence holds its radius in metres. Only exclusion circles
                         // become planner obstacles.
                         double radius = fence.Waypoint.p1;
@@ -439,9 +438,9 @@ namespace PathPlanningPlugin
             // Convert path to waypoints
             List<Locationwp> waypoints = ConvertToWaypoints(rawPath, start, goal);
             // Push waypoints away from circular exclusion geofences
-            List<Locationwp> hitDistCalculated = CalculateWaypointsPadding(waypoints, m_obstaclePadding);
-            // Skip waypoints if there is direct path to an waypoint
-            return SampleMission(hitDistCalculated);
+            List<Locationwp> paddedWaypoints = CalculateWaypointsPadding(waypoints, m_obstaclePadding);
+            // Skip waypoints if there is direct path to a waypoint
+            return SampleMission(paddedWaypoints);
         }
 
         List<Locationwp> ConvertToWaypoints(List<Point2D> plan, PointLatLngAlt start, PointLatLngAlt goal)
@@ -459,50 +458,50 @@ namespace PathPlanningPlugin
                 Point2D xy = plan[i];
                 // Path points are in UTM metres and are converted back in the start point's zone.
                 var lla = new PointLatLngAlt(new utmpos(xy.X, xy.Y, new utmpos(start).zone));
-                Locationwp temp = new Locationwp { id = (ushort)MAV_CMD.WAYPOINT, lat = lla.Lat, lng = lla.Lng, alt = (float)start.Alt, frame = (byte)MAV_FRAME.GLOBAL_RELATIVE_ALT };
+                Locationwp waypoint = new Locationwp { id = (ushort)MAV_CMD.WAYPOINT, lat = lla.Lat, lng = lla.Lng, alt = (float)start.Alt, frame = (byte)MAV_FRAME.GLOBAL_RELATIVE_ALT };
                 // The first path point becomes the takeoff command for the selected aircraft type
                 // and keeps the start waypoint's altitude.
                 if (i == 0)
                 {
-                    temp.id = (m_aircraftType == AIRCRAFT_TYPE.COPTER) ? (ushort)MAV_CMD.TAKEOFF : (ushort)MAV_CMD.VTOL_TAKEOFF;
-                    temp.p2 = (float)MAV_FRAME.GLOBAL_RELATIVE_ALT;
-                    temp.alt = (float)start.Alt;
-                    wps.Add(temp);
+                    waypoint.id = (m_aircraftType == AIRCRAFT_TYPE.COPTER) ? (ushort)MAV_CMD.TAKEOFF : (ushort)MAV_CMD.VTOL_TAKEOFF;
+                    waypoint.p2 = (float)MAV_FRAME.GLOBAL_RELATIVE_ALT;
+                    waypoint.alt = (float)start.Alt;
+                    wps.Add(waypoint);
                 }
                 else if (i == plan.Count - 1) // finish wp
                 {
                     switch (m_finishType)
                     {
                         case MISSION_FINISH_TYPE.LOITER:
-                            temp.id = (ushort)MAV_CMD.LOITER_UNLIM;
-                            temp.p1 = 0;
-                            temp.p2 = float.NaN; // Empty
+                            waypoint.id = (ushort)MAV_CMD.LOITER_UNLIM;
+                            waypoint.p1 = 0;
+                            waypoint.p2 = float.NaN; // Empty
                             // Loiter radius 100, positive for clockwise.
-                            temp.p3 = 100; // Radius, positive for clockwise
-                            temp.p4 = float.NaN; // Leave loiter circle at heading N/A
-                            temp.alt = (float)(srtm.getAltitude(temp.lat, temp.lng, 16).alt + m_minAglParam - start_terrain_alt);
+                            waypoint.p3 = 100; // Radius, positive for clockwise
+                            waypoint.p4 = float.NaN; // Leave loiter circle at heading N/A
+                            waypoint.alt = (float)(srtm.getAltitude(waypoint.lat, waypoint.lng, 16).alt + m_minAglParam - start_terrain_alt);
                             break;
                         case MISSION_FINISH_TYPE.LAND:
-                            temp.id = (m_aircraftType == AIRCRAFT_TYPE.COPTER) ? (ushort)MAV_CMD.LAND : (ushort)MAV_CMD.VTOL_LAND;
+                            waypoint.id = (m_aircraftType == AIRCRAFT_TYPE.COPTER) ? (ushort)MAV_CMD.LAND : (ushort)MAV_CMD.VTOL_LAND;
                             // Land uses altitude 0 and does not look up terrain.
-                            temp.alt = 0;
+                            waypoint.alt = 0;
                             break;
                         case MISSION_FINISH_TYPE.SIMPLE_WP:
                         case MISSION_FINISH_TYPE.GO_BACK:
                         default: // Simple_WP
-                            temp.id = (ushort)MAV_CMD.WAYPOINT;
-                            temp.alt = (float)(srtm.getAltitude(temp.lat, temp.lng, 16).alt + m_minAglParam - start_terrain_alt);
+                            waypoint.id = (ushort)MAV_CMD.WAYPOINT;
+                            waypoint.alt = (float)(srtm.getAltitude(waypoint.lat, waypoint.lng, 16).alt + m_minAglParam - start_terrain_alt);
                             break;
                     }
-                    wps.Add(temp);
+                    wps.Add(waypoint);
                 }
                 else
                 {
                     // Altitude is relative to the start point's terrain. For example, terrain here
                     // is 260 m, min AGL is 70 and start terrain is 200, so the result is 260 + 70
                     // - 200 = 130.
-                    temp.alt = (float)(srtm.getAltitude(temp.lat, temp.lng, 16).alt + m_minAglParam - start_terrain_alt);
-                    wps.Add(temp);
+                    waypoint.alt = (float)(srtm.getAltitude(waypoint.lat, waypoint.lng, 16).alt + m_minAglParam - start_terrain_alt);
+                    wps.Add(waypoint);
                 }
             }
             // Add Go_Back waypoint
