@@ -30,10 +30,10 @@ namespace PathPlanningPlugin.Corridors
                 // corridors rather than the previous set.
                 Clear();
                 var fileText = File.ReadAllText(filename);
-                var _loadedCorridors = JsonConvert.DeserializeObject<CorridorPlan>(fileText);
+                var loadedPlan = JsonConvert.DeserializeObject<CorridorPlan>(fileText);
                 // Empty text or a file without a Corridors array throws here and is reported as
                 // false.
-                CorridorCollection = new List<Corridor>(_loadedCorridors.Corridors);
+                CorridorCollection = new List<Corridor>(loadedPlan.Corridors);
 
                 return true;
             }
@@ -48,8 +48,8 @@ namespace PathPlanningPlugin.Corridors
             plan.Corridors = CorridorCollection;
             try
             {
-                var JsonData = JsonConvert.SerializeObject(plan, Newtonsoft.Json.Formatting.Indented);
-                System.IO.File.WriteAllText(filename, JsonData);
+                var jsonData = JsonConvert.SerializeObject(plan, Newtonsoft.Json.Formatting.Indented);
+                System.IO.File.WriteAllText(filename, jsonData);
                 return true;
             }
             catch { }
@@ -76,11 +76,11 @@ namespace PathPlanningPlugin.Corridors
         {
             if (id>=0 && id < CorridorCollection.Count)
             {
-                var CorridorPath = CorridorCollection[id];
+                var corridor = CorridorCollection[id];
                 // The first point's color stands for the whole corridor; an empty corridor reports
                 // white.
-                if(CorridorPath.CorridorPoints.Count>0)
-                    return CorridorPath.CorridorPoints[0].color;
+                if(corridor.CorridorPoints.Count>0)
+                    return corridor.CorridorPoints[0].color;
                 else return Color.White;
             }
             else { throw new IndexOutOfRangeException(); }
@@ -89,8 +89,7 @@ namespace PathPlanningPlugin.Corridors
         {
             if (id >= 0 && id < CorridorCollection.Count)
             {
-                var CorridorPath = CorridorCollection[id];
-                return CorridorPath;
+                return CorridorCollection[id];
             }
             else { throw new IndexOutOfRangeException(); }
         }
