@@ -35,7 +35,7 @@ namespace PathPlanningPlugin
         [DllImport("PathPlanner.dll", CallingConvention = CallingConvention.StdCall)]
         static extern IntPtr p_setPathType(IntPtr instance, bool type, double clearance, double max_agl, int max_iterations, int step_size);
         [DllImport("PathPlanner.dll", CallingConvention = CallingConvention.StdCall)]
-        static extern IntPtr p_getPoints(IntPtr instance, out int length, out IntPtr array1, out IntPtr array2, out IntPtr array3);
+        static extern IntPtr p_getPoints(IntPtr instance, out int length, out IntPtr latsArray, out IntPtr lngsArray, out IntPtr altsArray);
 
         private IntPtr mInstance;
         private bool mDelete;
@@ -110,15 +110,15 @@ namespace PathPlanningPlugin
         /// </summary>
         public void getPoints()
         {
-            int size; IntPtr m1; IntPtr m2; IntPtr m3;
-            p_getPoints(mInstance, out size, out m1, out m2, out m3);
+            int size; IntPtr latsArray; IntPtr lngsArray; IntPtr altsArray;
+            p_getPoints(mInstance, out size, out latsArray, out lngsArray, out altsArray);
 
             lats = new double[size];
-            Marshal.Copy(m1, lats, 0, size);
+            Marshal.Copy(latsArray, lats, 0, size);
             lngs = new double[size];
-            Marshal.Copy(m2, lngs, 0, size);
+            Marshal.Copy(lngsArray, lngs, 0, size);
             alts = new double[size];
-            Marshal.Copy(m3, alts, 0, size);
+            Marshal.Copy(altsArray, alts, 0, size);
 
         }
     }
