@@ -70,7 +70,7 @@ namespace PathPlanningPlugin
                                 {
                                     DataEntry data = new DataEntry()
                                     {
-                                        id = element.id.ToString(),
+                                        id = element.id,
                                         Polygon = new List<PointLatLng>()
                                     };
                                     // Only the outer ring is read, so holes are dropped; GeoJSON
@@ -78,8 +78,8 @@ namespace PathPlanningPlugin
                                     for (int i = 0; i < feature.Geometry.Coordinates[0].Count(); i++)
                                     {
                                         data.Polygon.Add(new PointLatLng(
-                                        double.Parse(feature.Geometry.Coordinates[0][i][1].ToString()),
-                                        double.Parse(feature.Geometry.Coordinates[0][i][0].ToString())));
+                                        feature.Geometry.Coordinates[0][i][1],
+                                        feature.Geometry.Coordinates[0][i][0]));
                                     }
 
                                     polygons.Add(data);
@@ -270,7 +270,7 @@ namespace PathPlanningPlugin
                             {
                                 DataEntry data = new DataEntry
                                 {
-                                    id = SqlReader["id"].ToString(),
+                                    id = id,
                                     Polygon = new List<PointLatLng>()
                                 };
 
@@ -305,14 +305,14 @@ namespace PathPlanningPlugin
             {
                 _conn.Open();
 
-                bool isDroped = false;
+                bool isDropped = false;
                 using (SQLiteCommand cmd = new SQLiteCommand(_conn))
                 {
                     cmd.CommandText = "DROP TABLE 'osm_paderborn_1km';";
-                    isDroped = cmd.ExecuteNonQuery() > 0;
+                    isDropped = cmd.ExecuteNonQuery() > 0;
                 }
                 _conn.Close();
-                return isDroped;
+                return isDropped;
             }
         }
     }
