@@ -284,7 +284,7 @@ namespace PathPlanningPlugin
                                     {
                                         while (SqlReader2.Read())
                                         {
-                                            data.Polygon.Add(new PointLatLng(double.Parse(SqlReader2["Latitude"].ToString()), double.Parse(SqlReader2["Longitude"].ToString())));
+                                            data.Polygon.Add(new PointLatLng(Convert.ToDouble(SqlReader2["Latitude"]), Convert.ToDouble(SqlReader2["Longitude"])));
                                         }
                                     }
                                 }
